@@ -1,0 +1,5 @@
+namespace Briteza.CommonAccessories {
+    public interface IAudioJackProvider
+    {
+    }
+}
