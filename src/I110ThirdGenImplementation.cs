@@ -7,7 +7,7 @@ namespace Briteza.I110ThirdGenAccessories {
     {
         public string ProductName { get; set; }
         public string BiosVersion { get; set; }
-        public string SdkVersion => this.GetType().Assembly.GetName().Version.ToString();
+        public string SdkVersion => typeof(I110ThirdGenInfo).Assembly.GetName().Version.ToString();
         public string EcVersion { get; set; }
     }
 
